@@ -973,6 +973,7 @@ namespace ValneRo.Services
 			{
 				workOrder.OrdenTrabajoId = Guid.NewGuid();
 				workOrder.UsuarioId = inspectorId;
+				workOrder.ServicioId = serviceId;
 
 				m_DataContext.OrdenTrabajo.InsertOnSubmit(workOrder);
 				m_DataContext.SubmitChanges();
