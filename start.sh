@@ -24,7 +24,7 @@ fastcgi-mono-server4 --socket=tcp:127.0.0.1:9000 \
 echo $! > .run/fastcgi.pid
 nginx -p "$top/" -c nginx.conf
 for i in $(seq 1 60); do
-    curl -s -o /dev/null "http://127.0.0.1:8081/ValneRoInspeccion.svc" && break
+    curl -sf -o /dev/null "http://127.0.0.1:8081/ValneRoInspeccion.svc" && curl -sf -o /dev/null "http://127.0.0.1:8080/Account/LogOn" && break
     sleep 1
 done
 echo "services: http://127.0.0.1:8081/  site: http://127.0.0.1:8080/"

@@ -45,8 +45,9 @@ namespace System.Data.SqlServerCe
             set
             {
                 m_ConnectionString = value;
-                // GUIDs are kept as text, as SQL scripts write them.
-                m_Inner.ConnectionString = "Data Source=" + FileName(value) + ";BinaryGUID=False";
+                // GUIDs are kept as text, as SQL scripts write them; no automatic enlistment
+                // (see EnlistTransaction).
+                m_Inner.ConnectionString = "Data Source=" + FileName(value) + ";BinaryGUID=False;Enlist=False";
             }
         }
 
@@ -73,6 +74,16 @@ namespace System.Data.SqlServerCe
         public override void ChangeDatabase(string databaseName)
         {
             m_Inner.ChangeDatabase(databaseName);
+        }
+
+        /// <summary>
+        /// Not handed on: under Mono, the WCF host's pool threads can carry an ambient
+        /// System.Transactions transaction that never completes, and work enlisted in it would
+        /// never be committed. Each command then commits on its own, or in SubmitChanges' own
+        /// transaction.
+        /// </summary>
+        public override void EnlistTransaction(System.Transactions.Transaction transaction)
+        {
         }
 
         public override void Open()
