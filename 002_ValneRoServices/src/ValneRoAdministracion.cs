@@ -9,6 +9,7 @@ namespace ValneRo.Services
 	/// de administración. Para funcionar toma los datos de una instancia de la clase
 	/// LINQ-to-SQL ValneRoDataContext.
 	/// </summary>
+	[System.ServiceModel.ServiceBehavior(InstanceContextMode = System.ServiceModel.InstanceContextMode.PerCall)]
 	public class ValneRoAdministracion : IValneRoAdministracion
 	{
 		private ValneRoDataContext m_DataContext = new ValneRoDataContext();

@@ -4,6 +4,7 @@ using System.Linq;
 
 namespace ValneRo.Services
 {
+    [System.ServiceModel.ServiceBehavior(InstanceContextMode = System.ServiceModel.InstanceContextMode.PerCall)]
     public class ValneRoInspeccion : IValneRoInspeccion
     {
         private ValneRoDataContext m_DataContext = new ValneRoDataContext();

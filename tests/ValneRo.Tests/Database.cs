@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Mono.Data.Sqlite;
+using ValneRo.Services;
 using Xunit;
 
 // Every test that touches a database sets the domain's |DataDirectory|, so they run one at a time.
@@ -36,6 +37,33 @@ namespace ValneRo.Tests
             string file = Path.Combine(folder, "ValneRo.sdf");
             Execute(file, File.ReadAllText(Path.Combine(Root, "002_ValneRoServices", "schema.sql")));
             return file;
+        }
+
+        /// <summary>
+        /// Points ValneRoConnectionString at the database of the started services.
+        /// </summary>
+        public static void UseHosted()
+        {
+            AppDomain.CurrentDomain.SetData("DataDirectory", Path.GetDirectoryName(Hosted));
+        }
+
+        /// <summary>
+        /// Company, measure, client, address and service, added through the administration service
+        /// as an administrator would; tag tells them from earlier ones.
+        /// </summary>
+        public static Servicio AddService(Administrativo admin, string tag)
+        {
+            var company = new Compañia { Codigo = "C1", Nombre = "Aguas" + tag };
+            var measure = new Medida { Codigo = "M1", Nombre = "Agua" + tag, Unidades = "m3" };
+            var client = new Cliente { Codigo = "K1", Nombre = "Eva", Apellidos = "Ruiz" + tag };
+            var address = new Direccion { Codigo = "D1", Nombre = "Calle Mayor 1" + tag, CodigoPostal = "28001", Poblacion = "Madrid", Provincia = "Madrid" };
+            var service = new Servicio { Codigo = "S1" + tag };
+            Assert.True(new ValneRoAdministracion().AddCompany(admin, company));
+            Assert.True(new ValneRoAdministracion().AddMeasure(admin, company.CompañiaId, measure));
+            Assert.True(new ValneRoAdministracion().AddClient(admin, client));
+            Assert.True(new ValneRoAdministracion().AddAddress(admin, client.ClienteId, address));
+            Assert.True(new ValneRoAdministracion().AddService(admin, measure.MedidaId, address.DireccionId, service));
+            return service;
         }
 
         /// <summary>

@@ -32,22 +32,9 @@ namespace ValneRo.Tests
             return new ValneRoInspeccion();
         }
 
-        /// <summary>
-        /// Company, measure, client, address and service, added as the administrator would.
-        /// </summary>
         private Servicio AddService()
         {
-            var company = new Compañia { Codigo = "C1", Nombre = "Aguas" };
-            var measure = new Medida { Codigo = "M1", Nombre = "Agua", Unidades = "m3" };
-            var client = new Cliente { Codigo = "K1", Nombre = "Eva", Apellidos = "Ruiz" };
-            var address = new Direccion { Codigo = "D1", Nombre = "Calle Mayor 1", CodigoPostal = "28001", Poblacion = "Madrid", Provincia = "Madrid" };
-            var service = new Servicio { Codigo = "S1" };
-            Assert.True(Admin().AddCompany(m_Admin, company));
-            Assert.True(Admin().AddMeasure(m_Admin, company.CompañiaId, measure));
-            Assert.True(Admin().AddClient(m_Admin, client));
-            Assert.True(Admin().AddAddress(m_Admin, client.ClienteId, address));
-            Assert.True(Admin().AddService(m_Admin, measure.MedidaId, address.DireccionId, service));
-            return service;
+            return Database.AddService(m_Admin, "");
         }
 
         private Guid AddOrder(Guid inspectorId, Guid serviceId, DateTime fecha, decimal? cantidad = null)

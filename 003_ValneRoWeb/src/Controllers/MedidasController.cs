@@ -10,7 +10,7 @@ namespace ValneRo.Web.Controllers
     public class MedidasController : Controller
     {
         private ValneRoAdministracionClient m_AdministracionClient = new ValneRoAdministracionClient();
-        private Administrativo m_Usuario = HttpContext.Current.Session["User"] as ValneRo.Web.ValneRoAdministracionService.Administrativo;
+        private Administrativo m_Usuario = System.Web.HttpContext.Current.Session["User"] as ValneRo.Web.ValneRoAdministracionService.Administrativo;
 
         public ActionResult Index(Guid id)
         {

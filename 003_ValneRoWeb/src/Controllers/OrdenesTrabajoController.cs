@@ -9,7 +9,7 @@ namespace ValneRo.Web.Controllers
     public class OrdenesTrabajoController : Controller
     {
         private ValneRoAdministracionClient m_AdministracionClient = new ValneRoAdministracionClient();
-        private Administrativo m_Usuario = HttpContext.Current.Session["User"] as ValneRo.Web.ValneRoAdministracionService.Administrativo;
+        private Administrativo m_Usuario = System.Web.HttpContext.Current.Session["User"] as ValneRo.Web.ValneRoAdministracionService.Administrativo;
 
         public ActionResult Index()
         {

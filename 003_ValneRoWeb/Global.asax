@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="ValneRo.Web.MvcApplication" Language="C#" %>
