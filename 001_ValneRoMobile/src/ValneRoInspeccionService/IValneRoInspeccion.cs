@@ -1,5 +1,4 @@
 namespace ValneRo.Mobile.ValneRoInspeccionService {
-    using ValneRo.WCF.WP;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
