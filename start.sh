@@ -9,7 +9,9 @@ mkdir -p .run
 stop() {
     for name in nginx fastcgi; do
         if [ -f .run/$name.pid ]; then
-            kill "$(cat .run/$name.pid)" 2>/dev/null || true
+            pid=$(cat .run/$name.pid)
+            kill "$pid" 2>/dev/null || true
+            while kill -0 "$pid" 2>/dev/null; do sleep 0.2; done
             rm -f .run/$name.pid
         fi
     done
@@ -25,6 +27,7 @@ echo $! > .run/fastcgi.pid
 nginx -p "$top/" -c nginx.conf
 for i in $(seq 1 60); do
     curl -sf -o /dev/null "http://127.0.0.1:8081/ValneRoInspeccion.svc" && curl -sf -o /dev/null "http://127.0.0.1:8080/Account/LogOn" && break
+    [ "$i" = 60 ] && { tail -n 20 .run/fastcgi.log; stop; echo "the services and the site do not answer" >&2; exit 1; }
     sleep 1
 done
 echo "services: http://127.0.0.1:8081/  site: http://127.0.0.1:8080/"
