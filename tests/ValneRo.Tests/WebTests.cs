@@ -15,11 +15,14 @@ namespace ValneRo.Tests
     {
         private readonly string m_Tag = Guid.NewGuid().ToString("N").Substring(0, 8);
         private readonly Administrativo m_Admin;
-        private readonly HttpClient m_Client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() }) { BaseAddress = new Uri("http://127.0.0.1:8080") };
+        private static readonly Uri m_Site = new Uri("http://127.0.0.1:8080");
+        private readonly CookieContainer m_Cookies = new CookieContainer();
+        private readonly HttpClient m_Client;
         private string m_Uri;
 
         public WebTests()
         {
+            m_Client = new HttpClient(new HttpClientHandler { CookieContainer = m_Cookies }) { BaseAddress = m_Site };
             m_Admin = new Administrativo { NombreUsuario = "adm" + m_Tag, Contraseña = "clave" };
             Database.AddUser(Database.Hosted, "ADM", m_Admin.NombreUsuario, m_Admin.Contraseña);
             Database.UseHosted();
@@ -80,6 +83,18 @@ namespace ValneRo.Tests
             Get("/Account/LogOff");
             Get("/Clientes/Index");
             Assert.StartsWith("/Account/LogOn", m_Uri);
+        }
+
+        [Fact]
+        public void ASignedInVisitorWhoseSessionIsGoneIsSentToLogOn()
+        {
+            SignIn();
+            m_Cookies.GetCookies(m_Site)["ASP.NET_SessionId"].Expired = true;
+
+            Get("/Clientes/Index");
+            Assert.Equal("/Account/LogOn?ReturnUrl=%2fClientes%2fIndex", m_Uri);
+            string page = Post("/Account/LogOn?ReturnUrl=%2fClientes%2fIndex", "userName", m_Admin.NombreUsuario, "password", m_Admin.Contraseña);
+            Assert.Contains("<h2>Clientes</h2>", page);
         }
 
         [Fact]
