@@ -17,6 +17,7 @@ namespace ValneRo.Mobile
         private DispatcherTimer m_Timer = new DispatcherTimer();
         private Usuario m_Usuario;
         private volatile Int32 m_PendingUpdates;
+        private Boolean m_TimerWasRunning;
         
         public MainPage()
         {
@@ -224,12 +225,18 @@ namespace ValneRo.Mobile
                 workPlanCollectionView.View.Refresh();
             }
 
-            m_Timer.Start();
+            // A sync or download still pending starts the timer itself when it completes.
+            if (m_TimerWasRunning)
+            {
+                m_Timer.Start();
+            }
         }
 
         protected override void OnNavigatedFrom(System.Windows.Navigation.NavigationEventArgs e)
         {
-            // The timer is stopped while another page is shown and started again in OnNavigatedTo.
+            // The timer is stopped while another page is shown and started again in OnNavigatedTo
+            // if it was running.
+            m_TimerWasRunning = m_Timer.IsEnabled;
             m_Timer.Stop();
         }
     }

@@ -76,6 +76,9 @@ namespace ValneRo.Services {
 			}
 			set {
 				if ((this._ClienteId != value)) {
+					if (this._Clientes.HasLoadedOrAssignedValue) {
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
 					this.SendPropertyChanging();
 					this._ClienteId = value;
 					this.SendPropertyChanged("ClienteId");

@@ -67,6 +67,9 @@ namespace ValneRo.Services {
 			}
 			set {
 				if ((this._CompañiaId != value)) {
+					if (this._Compañias.HasLoadedOrAssignedValue) {
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
 					this.SendPropertyChanging();
 					this._CompañiaId = value;
 					this.SendPropertyChanged("CompañiaId");

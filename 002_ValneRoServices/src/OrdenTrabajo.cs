@@ -116,6 +116,10 @@ namespace ValneRo.Services
 			{
 				if ((this._UsuarioId != value))
 				{
+					if (this._Usuarios.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
 					this.OnUsuarioIdChanging(value);
 					this.SendPropertyChanging();
 					this._UsuarioId = value;
@@ -141,6 +145,10 @@ namespace ValneRo.Services
 			{
 				if ((this._ServicioId != value))
 				{
+					if (this._Servicios.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
 					this.OnServicioIdChanging(value);
 					this.SendPropertyChanging();
 					this._ServicioId = value;

@@ -111,6 +111,10 @@ namespace ValneRo.Services
 			{
 				if ((this._MedidaId != value))
 				{
+					if (this._Medidas.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
 					this.OnMedidaIdChanging(value);
 					this.SendPropertyChanging();
 					this._MedidaId = value;
@@ -135,6 +139,10 @@ namespace ValneRo.Services
 			{
 				if ((this._DireccionId != value))
 				{
+					if (this._Direcciones.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
 					this.OnDireccionIdChanging(value);
 					this.SendPropertyChanging();
 					this._DireccionId = value;

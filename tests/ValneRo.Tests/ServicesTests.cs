@@ -194,6 +194,11 @@ namespace ValneRo.Tests
             OrdenTrabajo order = Admin().GetWorkOrder(m_Admin, orderId);
             Assert.Equal(serviceId, order.ServicioId);
             Assert.Equal(m_InspectorId, order.UsuarioId);
+            // Once its Usuario or Servicio is loaded, an order's key cannot be changed under it.
+            Assert.Equal("ana", order.Usuario.NombreUsuario);
+            Assert.Throws<System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException>(() => order.UsuarioId = Guid.NewGuid());
+            Assert.Equal(serviceId, order.Servicio.ServicioId);
+            Assert.Throws<System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException>(() => order.ServicioId = Guid.NewGuid());
             order.Comentarios = "Portal 2";
             Assert.True(Admin().UpdateWorkOrder(m_Admin, order));
             Assert.Equal("Portal 2", Admin().ListWorkOrders(m_Admin).Single().Comentarios);

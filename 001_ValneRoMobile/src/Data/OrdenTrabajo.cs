@@ -56,6 +56,10 @@ namespace ValneRo.Mobile.Data
             {
                 if (m_UsuarioId != value)
                 {
+                    if (m_Usuario.HasLoadedOrAssignedValue)
+                    {
+                        throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+                    }
                     this.SendPropertyChanging();
                     this.m_UsuarioId = value;
                     this.SendPropertyChanged("UsuarioId");

@@ -190,5 +190,20 @@ namespace ValneRo.Web.Controllers
 
             return Json(serv);
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            // Every request makes a new controller, so its service channel is closed with it.
+            if (m_AdministracionClient.State == System.ServiceModel.CommunicationState.Faulted)
+            {
+                m_AdministracionClient.Abort();
+            }
+            else
+            {
+                m_AdministracionClient.Close();
+            }
+
+            base.Dispose(disposing);
+        }
     }
 }
